@@ -68,9 +68,9 @@ public class SelectCar : MonoBehaviour
 					retinaProUtil.sharedInstance.refreshAllWidgetsPixelPerfect(NGUIPanel);
 					
 					// For refreshing position of UIAnchor.
-					UIPanel obj = NGUIPanel.GetComponent<UIPanel>();
-					if(obj != null)
-						obj.BroadcastMessage("Update", SendMessageOptions.DontRequireReceiver );
+					UIPanel panel = NGUIPanel.GetComponent<UIPanel>();
+					if(panel != null)
+						panel.BroadcastMessage("Update", SendMessageOptions.DontRequireReceiver );
                 }
                 else if (objectName == "Back")
                 {
